@@ -1,3 +1,5 @@
+using SpreadsheetManner.lib;
+
 namespace SpreadsheetManner
 {
     public partial class FrmMain : Form
