@@ -143,9 +143,9 @@ namespace SpreadsheetManner.lib
                     sheet.SetTabSelected(false);
 
                 // 先頭に移動
-                book.Worksheet(worksheetPosition: 1).SetTabActive();
+                book.Worksheet(position: 1).SetTabActive();
                 // 先頭にグループ化
-                book.Worksheet(worksheetPosition: 1).SetTabSelected();
+                book.Worksheet(position: 1).SetTabSelected();
             }
             // 「表示を「標準」にする」が選択されていたら
             if (_options[(int)TranslatorOptions.SetDisplayToNormal])
