@@ -13,7 +13,7 @@ namespace SpreadsheetManner
         private System.Windows.Forms.Label LblInputFile;
         private System.Windows.Forms.DataGridView DgvProperty;
         private System.Windows.Forms.ListBox LsbOptions;
-        private System.Windows.Forms.Label LblPropeprty;
+        private System.Windows.Forms.Label LblProperty;
         private System.Windows.Forms.Label LblTranslatorOption;
         private DataGridViewTextBoxColumn Value;
 
@@ -46,7 +46,7 @@ namespace SpreadsheetManner
             DgvProperty = new DataGridView();
             Value = new DataGridViewTextBoxColumn();
             LsbOptions = new ListBox();
-            LblPropeprty = new Label();
+            LblProperty = new Label();
             LblTranslatorOption = new Label();
             ((System.ComponentModel.ISupportInitialize)DgvProperty).BeginInit();
             SuspendLayout();
@@ -124,15 +124,15 @@ namespace SpreadsheetManner
             LsbOptions.TabIndex = 5;
             LsbOptions.Format += LsbOptions_Format;
             // 
-            // LblPropeprty
+            // LblProperty
             // 
-            LblPropeprty.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            LblPropeprty.Location = new Point(12, 82);
-            LblPropeprty.Name = "LblPropeprty";
-            LblPropeprty.Size = new Size(776, 24);
-            LblPropeprty.TabIndex = 6;
-            LblPropeprty.Text = "スプレッドシート情報";
-            LblPropeprty.TextAlign = ContentAlignment.BottomLeft;
+            LblProperty.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            LblProperty.Location = new Point(12, 82);
+            LblProperty.Name = "LblProperty";
+            LblProperty.Size = new Size(776, 24);
+            LblProperty.TabIndex = 6;
+            LblProperty.Text = "スプレッドシート情報";
+            LblProperty.TextAlign = ContentAlignment.BottomLeft;
             // 
             // LblTranslatorOption
             // 
@@ -151,7 +151,7 @@ namespace SpreadsheetManner
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(800, 450);
             Controls.Add(LblTranslatorOption);
-            Controls.Add(LblPropeprty);
+            Controls.Add(LblProperty);
             Controls.Add(LsbOptions);
             Controls.Add(DgvProperty);
             Controls.Add(LblInputFile);

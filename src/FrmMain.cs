@@ -8,7 +8,7 @@ namespace SpreadsheetManner
         /// Empty means no workbook is chosen, and BtnExec_Click refuses to run. It is set by the
         /// dialog or by a drop, and cleared again when ShowProperties fails.
         /// </summary>
-        public string InputtFilepath { get; set; } = string.Empty;
+        public string InputFilepath { get; set; } = string.Empty;
 
         public FrmMain()
         {
@@ -19,7 +19,7 @@ namespace SpreadsheetManner
         {
             if (DlgInputFile.ShowDialog() != DialogResult.OK) return; // 未選択
 
-            InputtFilepath = DlgInputFile.FileName;
+            InputFilepath = DlgInputFile.FileName;
             ShowProperties();
         }
 
@@ -27,7 +27,7 @@ namespace SpreadsheetManner
         {
             try
             {
-                LblInputFile.Text = InputtFilepath;
+                LblInputFile.Text = InputFilepath;
 
                 // マウスカーソルを待機に変更
                 Cursor.Current = Cursors.WaitCursor;
@@ -37,7 +37,7 @@ namespace SpreadsheetManner
                 // Any failure to read the workbook goes to the catch below. Row indexes 0 to 5
                 // follow the order of GridPropertyRowIndex, so reordering that enum without these
                 // lines puts values under the wrong headers.
-                service.ReadProperty(InputtFilepath);
+                service.ReadProperty(InputFilepath);
 
                 // 画面に反映
                 DgvProperty.Rows[0].Cells[0].Value = service.Title;
@@ -54,7 +54,7 @@ namespace SpreadsheetManner
                 ShowMessage(message);
 
                 // 失敗したら削除する
-                InputtFilepath = string.Empty;
+                InputFilepath = string.Empty;
                 LblInputFile.Text = string.Empty;
                 // The path, label and grid are all cleared, so a file that could not be read
                 // cannot be run.
@@ -82,14 +82,14 @@ namespace SpreadsheetManner
         /// </summary>
         private void BtnExec_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(InputtFilepath))
+            if (string.IsNullOrEmpty(InputFilepath))
             {
                 ShowMessage("対象ファイルを選択してください。");
                 return;
             }
-            if (File.Exists(InputtFilepath) == false)
+            if (File.Exists(InputFilepath) == false)
             {
-                ShowMessage("対象ファイルが見つかりません。\n[" + InputtFilepath + "]");
+                ShowMessage("対象ファイルが見つかりません。\n[" + InputFilepath + "]");
                 return;
             }
             if (LsbOptions.SelectedItems.Count == 0)
@@ -100,10 +100,10 @@ namespace SpreadsheetManner
             try
             {
                 // 対象ファイルをコピーしてバックアップを作る
-                var backupPath = Path.ChangeExtension(InputtFilepath, ".bak");
+                var backupPath = Path.ChangeExtension(InputFilepath, ".bak");
                 // For example, "book.xlsx" is backed up as "book.bak" in the same folder. An older
                 // backup is overwritten. This must happen before Execute saves over the original.
-                File.Copy(InputtFilepath, backupPath, true);
+                File.Copy(InputFilepath, backupPath, true);
 
                 // 実行
                 var service = new lib.SpreadsheetTranslator();
@@ -111,7 +111,7 @@ namespace SpreadsheetManner
                 // Options.
                 foreach (var selected in LsbOptions.SelectedItems)
                     service.Options[(int)selected] = true;
-                service.Execute(InputtFilepath);
+                service.Execute(InputFilepath);
 
                 ShowMessage("完了しました。");
             }
@@ -209,7 +209,7 @@ namespace SpreadsheetManner
             // file that is not a workbook fails in ShowProperties and is cleared.
             var filepath = filepaths[0];
 
-            InputtFilepath = filepath;
+            InputFilepath = filepath;
             ShowProperties();
         }
 

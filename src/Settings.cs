@@ -51,7 +51,7 @@ namespace SpreadsheetManner
         }
 
         /// <summary>
-        /// 目盛線を非表表示にする
+        /// 目盛線を非表示にする
         /// </summary>
         public bool HideGridlines { get; set; }
 

@@ -86,7 +86,7 @@ namespace SpreadsheetManner.Tests
             var messages = Messages(() => frm.Drop(text));
 
             Assert.StartsWith("ファイルが開けません。" + Environment.NewLine, Assert.Single(messages));
-            Assert.Equal(string.Empty, frm.InputtFilepath);
+            Assert.Equal(string.Empty, frm.InputFilepath);
             Assert.Equal(string.Empty, frm.Get<Label>("LblInputFile").Text);
             Assert.All(frm.Values, value => Assert.Equal(string.Empty, value));
         }
@@ -125,12 +125,12 @@ namespace SpreadsheetManner.Tests
 
             Assert.Equal(new[] { "対象ファイルを選択してください。" }, Messages(exec.PerformClick));
 
-            frm.InputtFilepath = Path.Combine(Workbooks.NewFolder(), "gone.xlsx");
-            Assert.Equal(new[] { "対象ファイルが見つかりません。\n[" + frm.InputtFilepath + "]" }, Messages(exec.PerformClick));
+            frm.InputFilepath = Path.Combine(Workbooks.NewFolder(), "gone.xlsx");
+            Assert.Equal(new[] { "対象ファイルが見つかりません。\n[" + frm.InputFilepath + "]" }, Messages(exec.PerformClick));
 
             var path = Workbooks.Create();
             var original = File.ReadAllBytes(path);
-            frm.InputtFilepath = path;
+            frm.InputFilepath = path;
             list.ClearSelected();
             Assert.Equal(new[] { "変換処理を選択してください。" }, Messages(exec.PerformClick));
             Assert.Equal(original, File.ReadAllBytes(path));

@@ -68,7 +68,7 @@ namespace SpreadsheetManner.lib
         /// </summary>
         readonly List<bool> _options = new();
 
-        #region Methodss
+        #region Methods
 
         /// <summary>
         /// コンストラクタ
