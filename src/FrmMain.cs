@@ -34,18 +34,16 @@ namespace SpreadsheetManner
 
                 // 登録一覧取得
                 lib.SpreadsheetTranslator service = new();
-                // Any failure to read the workbook goes to the catch below. Row indexes 0 to 5
-                // follow the order of GridPropertyRowIndex, so reordering that enum without these
-                // lines puts values under the wrong headers.
+                // Any failure to read the workbook goes to the catch below.
                 service.ReadProperty(InputFilepath);
 
                 // 画面に反映
-                DgvProperty.Rows[0].Cells[0].Value = service.Title;
-                DgvProperty.Rows[1].Cells[0].Value = service.Subject;
-                DgvProperty.Rows[2].Cells[0].Value = service.Author;
-                DgvProperty.Rows[3].Cells[0].Value = service.LastModifiedBy;
-                DgvProperty.Rows[4].Cells[0].Value = service.Modified;
-                DgvProperty.Rows[5].Cells[0].Value = service.Company;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.Title].Cells[0].Value = service.Title;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.Subject].Cells[0].Value = service.Subject;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.Author].Cells[0].Value = service.Author;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.LastModifiedBy].Cells[0].Value = service.LastModifiedBy;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.Modified].Cells[0].Value = service.Modified;
+                DgvProperty.Rows[(int)GridPropertyRowIndex.Company].Cells[0].Value = service.Company;
             }
             catch (Exception ex)
             {
@@ -69,12 +67,12 @@ namespace SpreadsheetManner
 
         private void ClearProperties()
         {
-            DgvProperty.Rows[0].Cells[0].Value = string.Empty;
-            DgvProperty.Rows[1].Cells[0].Value = string.Empty;
-            DgvProperty.Rows[2].Cells[0].Value = string.Empty;
-            DgvProperty.Rows[3].Cells[0].Value = string.Empty;
-            DgvProperty.Rows[4].Cells[0].Value = string.Empty;
-            DgvProperty.Rows[5].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.Title].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.Subject].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.Author].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.LastModifiedBy].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.Modified].Cells[0].Value = string.Empty;
+            DgvProperty.Rows[(int)GridPropertyRowIndex.Company].Cells[0].Value = string.Empty;
         }
 
         /// <summary>
@@ -165,13 +163,13 @@ namespace SpreadsheetManner
                 Top = Settings.Instance.FormPosition.Y;
                 Width = Settings.Instance.FormSize.Width;
                 Height = Settings.Instance.FormSize.Height;
-                // Indexes 0 to 4 assume the list holds TranslatorOptions in declaration order.
+                // The list holds TranslatorOptions in declaration order, so each value is its index.
                 // FrmMain_FormClosing uses the same pairing.
-                LsbOptions.SetSelected(0, Settings.Instance.MoveCursorToCellA1);
-                LsbOptions.SetSelected(1, Settings.Instance.ShowTopSheet);
-                LsbOptions.SetSelected(2, Settings.Instance.SetZoomTo100);
-                LsbOptions.SetSelected(3, Settings.Instance.SetDisplayToNormal);
-                LsbOptions.SetSelected(4, Settings.Instance.HideGridlines);
+                LsbOptions.SetSelected((int)lib.TranslatorOptions.MoveCursorToCellA1, Settings.Instance.MoveCursorToCellA1);
+                LsbOptions.SetSelected((int)lib.TranslatorOptions.ShowTopSheet, Settings.Instance.ShowTopSheet);
+                LsbOptions.SetSelected((int)lib.TranslatorOptions.SetZoomTo100, Settings.Instance.SetZoomTo100);
+                LsbOptions.SetSelected((int)lib.TranslatorOptions.SetDisplayToNormal, Settings.Instance.SetDisplayToNormal);
+                LsbOptions.SetSelected((int)lib.TranslatorOptions.HideGridlines, Settings.Instance.HideGridlines);
             }
             catch (Exception ex)
             {
@@ -224,11 +222,11 @@ namespace SpreadsheetManner
                 Settings.Instance.FormPosition = position;
                 Size size = new(Width, Height);
                 Settings.Instance.FormSize = size;
-                Settings.Instance.MoveCursorToCellA1 = LsbOptions.GetSelected(0);
-                Settings.Instance.ShowTopSheet = LsbOptions.GetSelected(1);
-                Settings.Instance.SetZoomTo100 = LsbOptions.GetSelected(2);
-                Settings.Instance.SetDisplayToNormal = LsbOptions.GetSelected(3);
-                Settings.Instance.HideGridlines = LsbOptions.GetSelected(4);
+                Settings.Instance.MoveCursorToCellA1 = LsbOptions.GetSelected((int)lib.TranslatorOptions.MoveCursorToCellA1);
+                Settings.Instance.ShowTopSheet = LsbOptions.GetSelected((int)lib.TranslatorOptions.ShowTopSheet);
+                Settings.Instance.SetZoomTo100 = LsbOptions.GetSelected((int)lib.TranslatorOptions.SetZoomTo100);
+                Settings.Instance.SetDisplayToNormal = LsbOptions.GetSelected((int)lib.TranslatorOptions.SetDisplayToNormal);
+                Settings.Instance.HideGridlines = LsbOptions.GetSelected((int)lib.TranslatorOptions.HideGridlines);
                 Settings.Save();
             }
             catch (Exception ex)

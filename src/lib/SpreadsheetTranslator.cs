@@ -8,8 +8,7 @@ namespace SpreadsheetManner.lib
     public enum TranslatorOptions
     {
         /// <summary>
-        /// Declaration order gives the index into Options, the list box position and the Settings
-        /// pairing 0 to 4 in FrmMain. Reordering it mixes up which saved setting is which.
+        /// Declaration order gives the index into Options and the list box position in FrmMain.
         /// </summary>
         [Caption("カーソルをA1セルに移動する")]
         MoveCursorToCellA1,
