@@ -205,9 +205,7 @@ namespace SpreadsheetManner
             var filepaths = (string[])e.Data.GetData(DataFormats.FileDrop, false);
             // Only the first of several dropped files is used. The extension is not checked, so a
             // file that is not a workbook fails in ShowProperties and is cleared.
-            var filepath = filepaths[0];
-
-            InputFilepath = filepath;
+            InputFilepath = filepaths[0];
             ShowProperties();
         }
 
@@ -218,10 +216,8 @@ namespace SpreadsheetManner
         {
             try
             {
-                Point position = new(Left, Top);
-                Settings.Instance.FormPosition = position;
-                Size size = new(Width, Height);
-                Settings.Instance.FormSize = size;
+                Settings.Instance.FormPosition = new(Left, Top);
+                Settings.Instance.FormSize = new(Width, Height);
                 Settings.Instance.MoveCursorToCellA1 = LsbOptions.GetSelected((int)lib.TranslatorOptions.MoveCursorToCellA1);
                 Settings.Instance.ShowTopSheet = LsbOptions.GetSelected((int)lib.TranslatorOptions.ShowTopSheet);
                 Settings.Instance.SetZoomTo100 = LsbOptions.GetSelected((int)lib.TranslatorOptions.SetZoomTo100);
